@@ -44,7 +44,7 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 				StartCoroutine_Auto(ThreeStars());
 			}
 		}
-		if (UnityEngine.Application.loadedLevel == 2) {
+		if (UnityEngine.Application.loadedLevel == 4) {
 			if (score <= 10) {
 				StartCoroutine_Auto(OneStar());
 			}

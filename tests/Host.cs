@@ -20,4 +20,14 @@ public abstract class GameTest
 		Application.LoadLevel(index);
 		Engine.Step();
 	}
+
+	/// <summary>The hero (Scenes.Hero) at the origin on a long ground.</summary>
+	protected static PlayerCollisions Hero()
+	{
+		Scenes.Box("ground", 0, -1, 200, 1);
+		return Scenes.Hero(0, 0).GetComponent<PlayerCollisions>();
+	}
+
+	/// <summary>A trigger at head height, out of the runner's wall ray; at x 0 the hero stands in it.</summary>
+	protected static GameObject Trigger(string name, string tag = "Untagged", float x = 0) => Scenes.Box(name, x, 0.9f, 1, 1, tag, true);
 }
