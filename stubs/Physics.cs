@@ -86,7 +86,7 @@ namespace UnityEngine
 		public Vector3 moveDirection, point;
 	}
 
-	/// <summary>A collider moved by Move, stopped by solid colliders.</summary>
+	/// <summary>A collider moved by Move, stopped by solid colliders: first sideways, then up or down.</summary>
 	public class CharacterController : Collider
 	{
 		public bool isGrounded { get; private set; }
@@ -94,16 +94,19 @@ namespace UnityEngine
 
 		public void Move(Vector3 motion)
 		{
-			transform.position += motion;
 			velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
 			isGrounded = false;
-			foreach (var other in Physics.Solids().Where(c => c.gameObject != gameObject).ToList())
+			foreach (var part in new[] { new Vector3(motion.x, 0, motion.z), new Vector3(0, motion.y, 0) })
 			{
-				var push = Physics.PushOut(this, other, null);
-				if (push is null) continue;
-				if (push.Value.y > 0) isGrounded = true;
-				Engine.SendAll(gameObject, "OnControllerColliderHit", new ControllerColliderHit
-				{ collider = other, controller = this, moveDirection = motion.normalized, point = transform.position - push.Value * 0.5f });
+				transform.position += part;
+				foreach (var other in Physics.Solids().Where(c => c.gameObject != gameObject).ToList())
+				{
+					var push = Physics.PushOut(this, other, null);
+					if (push is null) continue;
+					if (push.Value.y > 0) isGrounded = true;
+					Engine.SendAll(gameObject, "OnControllerColliderHit", new ControllerColliderHit
+					{ collider = other, controller = this, moveDirection = part.normalized, point = transform.position - push.Value * 0.5f });
+				}
 			}
 		}
 	}
