@@ -29,7 +29,7 @@ namespace UnityEngine
 			pixelInset.width, pixelInset.height).Contains(screenPosition);
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
 	public class AnimationState
 	{
