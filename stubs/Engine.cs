@@ -63,7 +63,7 @@ namespace UnityEngine
 			Call("Update");
 			foreach (var c in coroutines.ToList())
 				if (c.owner.IsDead || (c.frame < frame && Time.time >= c.until - 1e-6 && !Resume(c))) coroutines.Remove(c);
-			foreach (var a in Live().SelectMany(o => o.components).OfType<Animation>().Where(a => a.enabled && !a.IsDead).ToList())
+			foreach (var a in Live<Animation>().Where(a => a.enabled).ToList())
 				a.Advance(Time.deltaTime);
 			Call("LateUpdate");
 			GUI.labels.Clear();
@@ -90,7 +90,9 @@ namespace UnityEngine
 		}
 
 		internal static IEnumerable<GameObject> Live() => objects.Where(o => o.IsLive);
-		static IEnumerable<MonoBehaviour> Behaviours() => Live().SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => !b.destroyed);
+		/// <summary>The components of a type on live objects, those destroyed left out.</summary>
+		internal static IEnumerable<T> Live<T>() where T : Component => Live().SelectMany(o => o.components).OfType<T>().Where(c => !c.IsDead);
+		static IEnumerable<MonoBehaviour> Behaviours() => Live<MonoBehaviour>();
 
 		static void Call(string message)
 		{

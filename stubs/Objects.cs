@@ -1,5 +1,5 @@
 // Stand-in for the game engine's scene objects (UnityEngine): objects, components, transforms and
-// the host's frame loop. Only what src/ and its host call; no rendering.
+// coroutines. Only what src/ and its host call; no rendering.
 using System;
 using System.Collections;
 using System.Collections.Generic;

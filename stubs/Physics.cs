@@ -116,7 +116,7 @@ namespace UnityEngine
 		internal static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 		internal static HashSet<(Collider, Collider)> triggers = new HashSet<(Collider, Collider)>();
 
-		static IEnumerable<Collider> Colliders() => Engine.Live().SelectMany(o => o.components).OfType<Collider>().Where(c => !c.IsDead);
+		static IEnumerable<Collider> Colliders() => Engine.Live<Collider>();
 		internal static IEnumerable<Collider> Solids() => Colliders().Where(c => !c.isTrigger);
 
 		static bool Overlap(Bounds a, Bounds b)
@@ -149,11 +149,11 @@ namespace UnityEngine
 		internal static void Simulate(float dt)
 		{
 			var now = new HashSet<(Collider, Collider)>();
-			foreach (var body in Engine.Live().SelectMany(o => o.components).OfType<Rigidbody>().Where(r => !r.IsDead).ToList())
+			foreach (var body in Engine.Live<Rigidbody>().ToList())
 			{
 				var v = body.velocity + body.pendingChange;
 				body.pendingChange = Vector3.zero;
-				if (body.isKinematic || body.IsDead) continue;
+				if (body.isKinematic) continue;
 				if (body.useGravity) v += gravity * dt;
 				for (int i = 0; i < 3; i++) if (body.Frozen(i)) v[i] = 0;
 				body.velocity = v;
@@ -186,8 +186,8 @@ namespace UnityEngine
 			foreach (var (a, b) in touching)
 			{
 				var message = triggers.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter";
-				if (!a.IsDead && !b.IsDead) Engine.SendAll(a.gameObject, message, b);
-				if (!a.IsDead && !b.IsDead) Engine.SendAll(b.gameObject, message, a);
+				Engine.SendAll(a.gameObject, message, b);
+				Engine.SendAll(b.gameObject, message, a);
 			}
 			foreach (var (a, b) in triggers.Where(p => !touching.Contains(p)).ToList())
 				if (!a.IsDead && !b.IsDead)
