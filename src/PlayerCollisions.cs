@@ -474,10 +474,8 @@ public void Update () {
 
 
 
-		// The sprint value moves toward zero by 100 per second from either side. It may overshoot
-		// zero by up to one frame's step.
-		if(sprint>0) sprint-=100*Time.deltaTime;
-	if (sprint<0) sprint+=100*Time.deltaTime;
+		// The sprint value moves toward zero by 100 per second from either side and stops at zero.
+		sprint-=Mathf.Clamp(sprint,-100*Time.deltaTime,100*Time.deltaTime);
 	
 	
 		// On level 6 the player is held within z -15..15 and locked to that plane once it reaches

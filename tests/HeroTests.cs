@@ -110,9 +110,10 @@ public class HeroTests : GameTest
 		Engine.Run(0.4f);
 		Assert.InRange(hero.rigidbody.velocity.x, 80, 122);
 		Engine.Run(1.2f);
-		Assert.InRange(hero.sprint, -2, 2);
+		Assert.Equal(0, hero.sprint);
+		Assert.Equal(7, hero.rigidbody.velocity.x, 3);
 		Engine.Run(0.5f);
-		Assert.InRange(hero.rigidbody.velocity.x, 5, 9);
+		Assert.Equal(7, hero.rigidbody.velocity.x, 3);
 	}
 
 	[Fact]
