@@ -30,14 +30,13 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 		CenterStar = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bstar, new UnityEngine.Vector3(0.550f, 0.900f, 1), transform.rotation);
 		LeftStar = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bstar, new UnityEngine.Vector3(0.4f, 0.8f, 1), transform.rotation);
 		RightStar = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bstar, new UnityEngine.Vector3(0.7f, 0.8f, 1), transform.rotation);
-		// Each level sets a one-star maximum, a two-star range and a three-star minimum. Scores in
-		// between, such as 21–24 here, start no coroutine and leave all stars grey. On levels not
-		// listed, all stars also stay grey.
+		// Each level sets a one-star maximum, a two-star range up to its three-star minimum, and
+		// that minimum, as PlayerCollisions rates it. On levels not listed, all stars stay grey.
 		if (UnityEngine.Application.loadedLevel == 3) {
 			if (score <= 10) {
 				StartCoroutine_Auto(OneStar());
 			}
-			if (score <= 20 && score > 10) {
+			if (score < 25 && score > 10) {
 				StartCoroutine_Auto(TwoStars());
 			}
 			if (score >= 25) {
@@ -48,7 +47,7 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 			if (score <= 10) {
 				StartCoroutine_Auto(OneStar());
 			}
-			if (score <= 30 && score > 10) {
+			if (score < 35 && score > 10) {
 				StartCoroutine_Auto(TwoStars());
 			}
 			if (score >= 35) {
@@ -59,7 +58,7 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 			if (score <= 15) {
 				StartCoroutine_Auto(OneStar());
 			}
-			if (score <= 35 && score > 15) {
+			if (score < 40 && score > 15) {
 				StartCoroutine_Auto(TwoStars());
 			}
 			if (score >= 40) {
@@ -70,7 +69,7 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 			if (score <= 15) {
 				StartCoroutine_Auto(OneStar());
 			}
-			if (score <= 30 && score > 15) {
+			if (score < 35 && score > 15) {
 				StartCoroutine_Auto(TwoStars());
 			}
 			if (score >= 35) {
@@ -81,7 +80,7 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 			if (score <= 25) {
 				StartCoroutine_Auto(OneStar());
 			}
-			if (score <= 50 && score > 25) {
+			if (score < 55 && score > 25) {
 				StartCoroutine_Auto(TwoStars());
 			}
 			if (score >= 55) {
@@ -92,7 +91,7 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 			if (score <= 25) {
 				StartCoroutine_Auto(OneStar());
 			}
-			if (score <= 40 && score > 25) {
+			if (score < 45 && score > 25) {
 				StartCoroutine_Auto(TwoStars());
 			}
 			if (score >= 45) {
@@ -103,7 +102,7 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 			if (score <= 40) {
 				StartCoroutine_Auto(OneStar());
 			}
-			if (score <= 65 && score > 40) {
+			if (score < 70 && score > 40) {
 				StartCoroutine_Auto(TwoStars());
 			}
 			if (score >= 70) {
@@ -115,7 +114,7 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 			if (score <= 40) {
 				StartCoroutine_Auto(OneStar());
 			}
-			if (score <= 65 && score > 40) {
+			if (score < 70 && score > 40) {
 				StartCoroutine_Auto(TwoStars());
 			}
 			if (score >= 70) {
@@ -123,12 +122,11 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 			}
 		}
 		if (UnityEngine.Application.loadedLevel == 10) {
-			// Level 10: 0 gives one star, 1–5 gives two, and 10 or more gives three. 6–9 starts
-			// nothing.
+			// Level 10: 0 gives one star, 1–9 gives two, and 10 or more gives three.
 			if (score <= 0) {
 				StartCoroutine_Auto(OneStar());
 			}
-			if (score <= 5 && score > 0) {
+			if (score < 10 && score > 0) {
 				StartCoroutine_Auto(TwoStars());
 			}
 			if (score >= 10) {
@@ -139,8 +137,6 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 			if (score <= 7) {
 				StartCoroutine_Auto(OneStar());
 			}
-			// The upper bound is strict here, so 20 falls straight into three stars and no score
-			// is left without a rating.
 			if (score < 20 && score > 7) {
 				StartCoroutine_Auto(TwoStars());
 			}

@@ -225,7 +225,7 @@ if (other.tag == "phone") {
  	if (Application.loadedLevel==3)
  	{
  		if (score-PlayerPrefs.GetInt("Coins")<=10 && !PlayerPrefs.HasKey("lvl1") ) PlayerPrefs.SetInt("lvl1", 1);
-		if (score-PlayerPrefs.GetInt("Coins")<=20 && score-PlayerPrefs.GetInt("Coins")>10) if(!PlayerPrefs.HasKey("lvl1") ) 
+		if (score-PlayerPrefs.GetInt("Coins")<25 && score-PlayerPrefs.GetInt("Coins")>10) if(!PlayerPrefs.HasKey("lvl1") ) 
 		PlayerPrefs.SetInt("lvl1", 2); else if(PlayerPrefs.GetInt("lvl1") <2 ) PlayerPrefs.SetInt("lvl1", 2);
 		if (score-PlayerPrefs.GetInt("Coins")>=25 ){ if(!PlayerPrefs.HasKey("lvl1") ) PlayerPrefs.SetInt("lvl1", 3);
 		else if(PlayerPrefs.GetInt("lvl1") <3 ) PlayerPrefs.SetInt("lvl1", 3);}
@@ -234,7 +234,7 @@ if (other.tag == "phone") {
   if (Application.loadedLevel==4)
  	{
  		if (score-PlayerPrefs.GetInt("Coins")<=10 && !PlayerPrefs.HasKey("lvl2") ) PlayerPrefs.SetInt("lvl2", 1);
-		if (score-PlayerPrefs.GetInt("Coins")<=30 && score-PlayerPrefs.GetInt("Coins")>10) if(!PlayerPrefs.HasKey("lvl2") ) 
+		if (score-PlayerPrefs.GetInt("Coins")<35 && score-PlayerPrefs.GetInt("Coins")>10) if(!PlayerPrefs.HasKey("lvl2") ) 
 		PlayerPrefs.SetInt("lvl2", 2); else if(PlayerPrefs.GetInt("lvl2") <2 ) PlayerPrefs.SetInt("lvl2", 2);
 		if (score-PlayerPrefs.GetInt("Coins")>=35 ){ if(!PlayerPrefs.HasKey("lvl2") ) PlayerPrefs.SetInt("lvl2", 3);
 		else if(PlayerPrefs.GetInt("lvl2") <3 ) PlayerPrefs.SetInt("lvl2", 3);}
@@ -243,7 +243,7 @@ if (other.tag == "phone") {
  	  if (Application.loadedLevel==5)
  	{
  		if (score-PlayerPrefs.GetInt("Coins")<=15 && !PlayerPrefs.HasKey("lvl3") ) PlayerPrefs.SetInt("lvl3", 1);
-		if (score-PlayerPrefs.GetInt("Coins")<=35 && score-PlayerPrefs.GetInt("Coins")>15) if(!PlayerPrefs.HasKey("lvl3") ) 
+		if (score-PlayerPrefs.GetInt("Coins")<40 && score-PlayerPrefs.GetInt("Coins")>15) if(!PlayerPrefs.HasKey("lvl3") ) 
 		PlayerPrefs.SetInt("lvl3", 2); else if(PlayerPrefs.GetInt("lvl3") <2 ) PlayerPrefs.SetInt("lvl3", 2);
 		if (score-PlayerPrefs.GetInt("Coins")>=40 ){ if(!PlayerPrefs.HasKey("lvl3") ) PlayerPrefs.SetInt("lvl3", 3);
 		else if(PlayerPrefs.GetInt("lvl3") <3 ) PlayerPrefs.SetInt("lvl3", 3);}

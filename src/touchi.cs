@@ -29,9 +29,9 @@ public GameObject fullversion;
 
 		  public void Update () {
 
-		     // Runs every frame a finger is down and reads only the first touch, so a held tap
-		     // repeats its action each frame.
-		     if (Input.touchCount > 0)
+		     // Reads only the first touch, and only in the frame it begins, so a held finger
+		     // acts once.
+		     if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
 		     {
 		       // Needs a camera tagged MainCamera; Camera.main finds it by that tag.
 		       Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch(0).position);

@@ -97,14 +97,14 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void ScoreBetweenTwoRangesLeavesTheStarsGreyAndTheRatingUnset()
+	public void ScoreJustBelowTheThreeStarMinimumRatesTwoStars()
 	{
 		PlayerPrefs.SetInt("Hat", 1);
 		Finish(3, 4);
 		Engine.Run(4);
 		Assert.Equal(24, PlayerCollisions.LevelCoins);
-		Assert.Empty(GameObject.FindGameObjectsWithTag("ystar"));
-		Assert.False(PlayerPrefs.HasKey("lvl1"));
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("ystar").Length);
+		Assert.Equal(2, PlayerPrefs.GetInt("lvl1"));
 	}
 
 	[Theory]

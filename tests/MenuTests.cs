@@ -31,7 +31,7 @@ public class MenuTests : GameTest
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Empty(AudioSource.played);
 		PlayerPrefs.SetInt("Acces", 4);
-		Engine.Step();
+		TapOnce(0, 0);
 		Assert.Equal(4, Application.loadedLevel);
 		Assert.Equal("bite", AudioSource.played[0].name);
 	}
@@ -142,7 +142,9 @@ public class MenuTests : GameTest
 		Scenes.Box("hat", 0, 0, 20, 10);
 		Scenes.Box("tie", 30, 0, 20, 10);
 		PlayerPrefs.SetInt("Coins", 198);
-		TapOnce(30, 0);
+		Scenes.Tap(30, 0);
+		Engine.Run(0.1f);
+		Input.SetTouches();
 		Assert.True(GameObject.Find("cantafford (Clone)"));
 		Assert.Equal(new[] { "error", "error" }, Sounds());
 		PlayerPrefs.SetInt("Coins", 500);
