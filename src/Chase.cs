@@ -91,7 +91,7 @@ public class Chase : UnityEngine.MonoBehaviour{
 			alive = false;
 		}
 		if (alive) {
-			if (!zip.GetComponent<UnityEngine.Animation>().enabled && this != null) {
+			if (!zip.GetComponent<UnityEngine.Animation>().isPlaying && this != null) {
 				zip.GetComponent<UnityEngine.Animation>().Play("idle");
 			}
 			if (((bool)target)) {
@@ -182,7 +182,7 @@ public class Chase : UnityEngine.MonoBehaviour{
 		UnityEngine.Vector3 playerPos = (player - zip.transform.position);
 		zip.transform.rotation = UnityEngine.Quaternion.Slerp(zip.transform.rotation, targetRotation, UnityEngine.Time.deltaTime * 6);
 		// Sideways speed is 4 × distance per second, so the lunge slows as zip closes in.
-		zip.transform.Translate(zip.transform.TransformDirection(UnityEngine.Vector3.left) * UnityEngine.Time.deltaTime * dist * 4);
+		zip.transform.Translate(UnityEngine.Vector3.left * UnityEngine.Time.deltaTime * dist * 4);
 		if (!attacked) {
 			// Only the first attack starts the sound and menu timer, but GetsAte is still called
 			// on every step in range.

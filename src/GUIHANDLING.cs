@@ -14,13 +14,15 @@ public class GUIHANDLING : UnityEngine.MonoBehaviour{
 		bool yes = true;
 		if (menuPop == yes) {
 			// For the game-over menu, time stops and the same two buttons as the pause menu are
-			// spawned once, then the flag is cleared.
+			// spawned once, then the flag is cleared. paused is set so a touch on the pause texture
+			// removes this pair rather than spawning a second one.
 			UnityEngine.Time.timeScale = 0;
 			// These positions are screen fractions: x 0.03 is at the left edge, 0.6 is right of
 			// centre, and y 0.3 is low on screen.
 			clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(RL, new UnityEngine.Vector3(0.03f, 0.3f, 0), transform.rotation);
 			clone1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(MM, new UnityEngine.Vector3(0.6f, 0.3f, 0), transform.rotation);
 			menuPop = false;
+			paused = true;
 		}
 		if (UnityEngine.Input.touchCount > 0) {
 			for (int i = 0; i < UnityEngine.Input.touchCount; i++) {

@@ -362,13 +362,13 @@ if (Application.loadedLevel!=6&& Application.loadedLevel!=11){
       	zip.animation.Play("attack");
       	target=other.gameObject;
       	other.tag="Untagged";
+ 		endScene=true;
  		yield return new WaitForSeconds (0.7f);
  		Destroy (other.gameObject);
  		audio.PlayOneShot(ESounds[1]);
  		Instantiate(Ocage,  cage.transform.position, cage.transform.rotation);
  		Destroy(cage);
  		PlayerPrefs.SetInt("zippery", 0);
- 		endScene=true;
  	}
 
 

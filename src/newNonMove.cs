@@ -66,12 +66,12 @@ public bool wait = false;
         Vector3 where;
         if(GetComponent<PlayerCollisions>().moveleft) {
             fwd = new Vector3(-0.5f,0.5f,0);
-            where = new Vector3(transform.position.x - distToGround + 0.1f,transform.position.y - distToGround + 0.1f,transform.position.z);
+            where = new Vector3(transform.position.x - distToWall + 0.1f,transform.position.y - distToGround + 0.1f,transform.position.z);
          }
         else
         {
             fwd = new Vector3(0.5f,0.5f,0);
-        where = new Vector3(transform.position.x + distToGround - 0.1f,transform.position.y - distToGround + 0.1f,transform.position.z); }
+        where = new Vector3(transform.position.x + distToWall - 0.1f,transform.position.y - distToGround + 0.1f,transform.position.z); }
 
         Debug.DrawRay (where, fwd* 50,Color.green);
        if (Physics.Raycast (where, fwd, out hit ,1) && hit.collider.gameObject.tag != "Player" && !hit.collider.gameObject.rigidbody)

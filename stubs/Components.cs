@@ -62,6 +62,7 @@ namespace UnityEngine
 		}
 
 		public void Stop(string name) => this[name].enabled = false;
+		public bool isPlaying => states.Values.Any(s => s.enabled);
 
 		internal void Advance(float dt)
 		{
