@@ -10,8 +10,7 @@ public class AppleScript : UnityEngine.MonoBehaviour{
 	public virtual void Start() {
 	}
 	public virtual void Update() {
-		bool shrunk = true;
-		if (shrinking == shrunk) {
+		if (shrinking) {
 			transform.localScale = transform.localScale - UnityEngine.Vector3.one * UnityEngine.Time.deltaTime * shrinkSpeed;
 			// At speed 5, a scale of 1 passes zero in about 0.2 s, and then the whole object is
 			// destroyed.

@@ -47,13 +47,12 @@ public class Chase : UnityEngine.MonoBehaviour{
 		distToWall = GetComponent<UnityEngine.Collider>().bounds.extents.x;
 	}
 	public virtual bool IsGrounded() {
-		bool no = true;
 		// Three rays point down from the left edge, the centre and the right edge, and a hit on
 		// any of them counts. With extents.y of 2, each ray reaches 1.5 below the centre.
 		bool rayCastMiddle = UnityEngine.Physics.Raycast(new UnityEngine.Vector3(transform.position.x - distToWall, transform.position.y, transform.position.z), -UnityEngine.Vector3.up, distToGround - .5f);
 		bool rayCastMiddle2 = UnityEngine.Physics.Raycast(transform.position, -UnityEngine.Vector3.up, distToGround - .5f);
 		bool rayCastMiddle3 = UnityEngine.Physics.Raycast(new UnityEngine.Vector3(transform.position.x + distToWall, transform.position.y, transform.position.z), -UnityEngine.Vector3.up, distToGround - .5f);
-		return (((rayCastMiddle == no || rayCastMiddle2 == no) || rayCastMiddle3 == no) ? 1 : 0) != 0;
+		return rayCastMiddle || rayCastMiddle2 || rayCastMiddle3;
 	}
 	public virtual bool IsNearWall() {
 		UnityEngine.RaycastHit hit;

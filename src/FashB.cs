@@ -26,13 +26,12 @@ public class FashB : UnityEngine.MonoBehaviour{
 		moveDirection = UnityEngine.Vector3.zero;
 	}
 	public virtual void Update() {
-		bool yes = true;
 		// idle plays only when neither walk nor run is active.
 		if (!GetComponent<UnityEngine.Animation>()["walk"].enabled && !GetComponent<UnityEngine.Animation>()["run"].enabled) {
 			GetComponent<UnityEngine.Animation>().Play("idle");
 		}
 		Distance = UnityEngine.Vector3.Distance(target.position, transform.position);
-		if (alive == yes) {
+		if (alive) {
 			// With the defaults: 2 or less attacks, over 2 and under 15 runs at 5, over 15 and
 			// under 25 walks at 2, and 25 or more only idles. Turning happens only under 25.
 			if (!(Distance >= lookAtDistance)) {

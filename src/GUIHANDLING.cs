@@ -11,8 +11,7 @@ public class GUIHANDLING : UnityEngine.MonoBehaviour{
 	public  GUIHANDLING() {
 	}
 	public virtual void Update() {
-		bool yes = true;
-		if (menuPop == yes) {
+		if (menuPop) {
 			// For the game-over menu, time stops and the same two buttons as the pause menu are
 			// spawned once, then the flag is cleared. paused is set so a touch on the pause texture
 			// removes this pair rather than spawning a second one.

@@ -83,7 +83,6 @@ public class PUZZLES : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool x = true;
 		if (Application.loadedLevel == 2)
 		{
 			if (other.gameObject.name == "b1")
@@ -104,7 +103,7 @@ public class PUZZLES : MonoBehaviour
 				// The brick is released only when the b4 trigger is entered while b2 is set and
 				// b1, b3 are not; these flags are never cleared, so touching b1 or b3 first rules
 				// this out for the rest of the level.
-				if (b2 == x && !b1 && !b3 && b4 == x)
+				if (b2 && !b1 && !b3 && b4)
 				{
 					((ImenseForce)brick.GetComponent(typeof(ImenseForce))).ConditionsMet();
 				}
@@ -115,7 +114,7 @@ public class PUZZLES : MonoBehaviour
 			// Each baton counts down from 3; the first hit only records the baton and its start
 			// height, and later hits sink it one more step. Delay of 2 blocks repeat hits for
 			// about 1.4 seconds, since Update drains it 1.4 times faster than real time.
-			if (other.gameObject.name == "baton1" && !(Delay > 0f) && b1pos >= 0 && b1green == x)
+			if (other.gameObject.name == "baton1" && !(Delay > 0f) && b1pos >= 0 && b1green)
 			{
 				b1pos--;
 				Delay = 2f;
@@ -130,7 +129,7 @@ public class PUZZLES : MonoBehaviour
 				b1pos--;
 				Delay = 2f;
 			}
-			if (other.gameObject.name == "baton2" && !(Delay > 0f) && b2pos >= 0 && b2green == x)
+			if (other.gameObject.name == "baton2" && !(Delay > 0f) && b2pos >= 0 && b2green)
 			{
 				b2pos--;
 				Delay = 2f;
@@ -181,7 +180,7 @@ public class PUZZLES : MonoBehaviour
 		}
 		if (Application.loadedLevel == 8)
 		{
-			if (other.gameObject.name == "baton1" && !(Delay > 0f) && b1pos >= 0 && b1green == x)
+			if (other.gameObject.name == "baton1" && !(Delay > 0f) && b1pos >= 0 && b1green)
 			{
 				if (b1pos == 2)
 				{
@@ -198,7 +197,7 @@ public class PUZZLES : MonoBehaviour
 				b1pos--;
 				Delay = 2f;
 			}
-			if (other.gameObject.name == "baton2" && !(Delay > 0f) && b2pos >= 0 && b2green == x)
+			if (other.gameObject.name == "baton2" && !(Delay > 0f) && b2pos >= 0 && b2green)
 			{
 				b2pos--;
 				Delay = 2f;
@@ -219,7 +218,7 @@ public class PUZZLES : MonoBehaviour
 				balansoar.rotation = Quaternion.Euler(298.0504f, 91.31132f, 180f);
 				balansoar.position = new Vector3(568.0269f, 44.22168f, -0.003814027f);
 			}
-			if (other.gameObject.name == "baton3" && !(Delay > 0f) && b3pos >= 0 && b3green == x)
+			if (other.gameObject.name == "baton3" && !(Delay > 0f) && b3pos >= 0 && b3green)
 			{
 				b3pos--;
 				Delay = 2f;

@@ -59,19 +59,18 @@ public class Player : MonoBehaviour
 	/// </summary>
 	public virtual bool IsGrounded()
 	{
-		bool expected = true;
 		bool leftHit = Physics.Raycast(new Vector3(transform.position.x - distToWall, transform.position.y, transform.position.z), -Vector3.up, distToGround + 0.1f);
 		bool centerHit = Physics.Raycast(transform.position, -Vector3.up, distToGround + 0.1f);
 		bool rightHit = Physics.Raycast(new Vector3(transform.position.x + distToWall, transform.position.y, transform.position.z), -Vector3.up, distToGround + 0.1f);
-		if (leftHit == expected)
+		if (leftHit)
 		{
 			return true;
 		}
-		if (centerHit == expected)
+		if (centerHit)
 		{
 			return true;
 		}
-		if (rightHit == expected)
+		if (rightHit)
 		{
 			return true;
 		}

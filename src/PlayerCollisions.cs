@@ -121,10 +121,9 @@ public void Awake()
 /// animation steps. Several tags are checked in sequence, and only the goal branch returns early.
 /// </summary>
 public IEnumerator OnTriggerEnter(Collider other){
-      	var ep=true;
       	// A crush only counts while the player is on the ground. The effect variant depends on
       	// which skin flag is set to 1.
-      	if (	other.tag == "squish" && Player.GetComponent<newNonMove>().IsGrounded()==ep) {
+      	if (	other.tag == "squish" && Player.GetComponent<newNonMove>().IsGrounded()) {
       		
 		if(PlayerPrefs.GetInt("zipi")==1)Instantiate (squish1, zip.transform.position-new Vector3(0,0.2f,0),zip.transform.rotation);
 		if(PlayerPrefs.GetInt("zippery")==1)Instantiate (squish2, zip.transform.position-new Vector3(0,0.2f,0),zip.transform.rotation);

@@ -49,11 +49,10 @@ public bool wait = false;
     /// within 0.1 past the collider's bottom.
     /// </summary>
     public bool IsGrounded () {
-        bool tmp = true;
      bool test = Physics.Raycast(new Vector3(transform.position.x - distToWall ,transform.position.y, transform.position.z), -Vector3.up, distToGround + 0.1f);
      bool test1 = Physics.Raycast(transform.position, -Vector3.up, distToGround + 0.1f); 
      bool test2 = Physics.Raycast(new Vector3(transform.position.x + distToWall,transform.position.y, transform.position.z), -Vector3.up, distToGround + 0.1f); 
-            return (((test == tmp) || (test1 == tmp)) ||(test2 == tmp));  
+            return test || test1 || test2;  
      
      }
     /// <summary>
@@ -88,7 +87,6 @@ public bool wait = false;
         
      }
  public void FixedUpdate () {
-        bool flag = true;
     	// Both pads are read each physics step, so holding wait keeps the hero stopped for as long
     	// as the finger stays down.
     	bool jump = jumpTouchPad.IsFingerDown();
@@ -149,7 +147,7 @@ public bool wait = false;
         velocityChange.y = 0;
         velocityChange.z = 0;
         // While waiting, x velocity is cancelled outright rather than through the clamp.
-        if(wait == flag)
+        if(wait)
        		velocityChange.x = -velocity.x;
        	// Steering stops during the death and end scenes, but the gravity below still applies.
        	if(!PlayerCollisions.SpiderDieScene && !PlayerCollisions.endScene && !PlayerCollisions.endSceneDie)

@@ -23,9 +23,8 @@ public class onrender : MonoBehaviour
         }
 	 }
 	 public void localMenu() {
-	 	bool flag = true;
 	 	// firstTime makes the menu open once, even if both checks pass.
-	 	if(firstTime == flag)
+	 	if(firstTime)
 	 	{
 	 		menu.GetComponent<GUIHANDLING>().menu();
 	 		firstTime = false;}

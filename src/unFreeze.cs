@@ -14,9 +14,8 @@ public class unFreeze : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-			bool isFrozen = true;
 			// Checks only while frozen, so the release happens once.
-			if (frozen == isFrozen && unfreezingObject)
+			if (frozen && unfreezingObject)
 			if (unfreezingObject.position.x >= unfreezeObjectLocationReach)
 			{
 				frozen = false;
