@@ -60,7 +60,7 @@ public class Chase : UnityEngine.MonoBehaviour{
 		UnityEngine.Vector3 forward = transform.TransformDirection(UnityEngine.Vector3.forward);
 		UnityEngine.Debug.DrawRay(transform.position, forward * 50, UnityEngine.Color.green);
 		// A hit within 5 units counts unless it is the player.
-		return (((UnityEngine.Physics.Raycast(transform.position, forward, out hit, 5) && hit.collider.gameObject.tag != "Player") ? 1 : 0) != 0);
+		return UnityEngine.Physics.Raycast(transform.position, forward, out hit, 5) && hit.collider.gameObject.tag != "Player";
 	}
 	public virtual bool IsCloseToWall() {
 		UnityEngine.RaycastHit hit;
@@ -68,14 +68,14 @@ public class Chase : UnityEngine.MonoBehaviour{
 		UnityEngine.Vector3 forward = transform.TransformDirection(UnityEngine.Vector3.forward);
 		// This reaches 6.5 units, further than IsNearWall's 5, so the jump animation starts before
 		// the upward push.
-		return (((UnityEngine.Physics.Raycast(transform.position, forward, out hit, 3 + 3.5f) && hit.collider.gameObject.tag != "Player") ? 1 : 0) != 0);
+		return UnityEngine.Physics.Raycast(transform.position, forward, out hit, 3 + 3.5f) && hit.collider.gameObject.tag != "Player";
 	}
 	public virtual void FixedUpdate() {
-		if (((bool)target)) {
+		if (target) {
 			// Horizontal distance only: the player's x and z are taken at the spider's own height.
 			Distance1 = UnityEngine.Vector3.Distance(new UnityEngine.Vector3(target.position.x, transform.position.y, target.position.z), transform.position);
 		}
-		if (((bool)target)) {
+		if (target) {
 			Distance = UnityEngine.Vector3.Distance(target.position, transform.position);
 		}
 		else {
@@ -93,7 +93,7 @@ public class Chase : UnityEngine.MonoBehaviour{
 			if (!zip.GetComponent<UnityEngine.Animation>().isPlaying && this != null) {
 				zip.GetComponent<UnityEngine.Animation>().Play("idle");
 			}
-			if (((bool)target)) {
+			if (target) {
 				lookAt();
 			}
 			// With the defaults, the run band is more than 3 and less than 30 away, and more than
@@ -113,7 +113,7 @@ public class Chase : UnityEngine.MonoBehaviour{
 			}
 			// attack runs every step while in range. Once out of range after an attack, ate
 			// restores zip's pose every step.
-			if (!(Distance > hits) && ((bool)target)) {
+			if (!(Distance > hits) && target) {
 				attack();
 			}
 			else if (attacked) {
@@ -174,7 +174,7 @@ public class Chase : UnityEngine.MonoBehaviour{
 			myOriginalPosition = zip.transform.localPosition;
 		}
 		zip.GetComponent<UnityEngine.Animation>().Play("attack2");
-		UnityEngine.Vector3 player = target.GetComponent<UnityEngine.Transform>().position;
+		UnityEngine.Vector3 player = target.position;
 		player.y = transform.position.y;
 		float dist = UnityEngine.Vector3.Distance(player, zip.transform.position);
 		UnityEngine.Quaternion targetRotation = UnityEngine.Quaternion.LookRotation(player - zip.transform.position);

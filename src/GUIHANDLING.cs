@@ -18,8 +18,8 @@ public class GUIHANDLING : UnityEngine.MonoBehaviour{
 			UnityEngine.Time.timeScale = 0;
 			// These positions are screen fractions: x 0.03 is at the left edge, 0.6 is right of
 			// centre, and y 0.3 is low on screen.
-			clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(RL, new UnityEngine.Vector3(0.03f, 0.3f, 0), transform.rotation);
-			clone1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(MM, new UnityEngine.Vector3(0.6f, 0.3f, 0), transform.rotation);
+			clone = UnityEngine.Object.Instantiate(RL, new UnityEngine.Vector3(0.03f, 0.3f, 0), transform.rotation);
+			clone1 = UnityEngine.Object.Instantiate(MM, new UnityEngine.Vector3(0.6f, 0.3f, 0), transform.rotation);
 			menuPop = false;
 			paused = true;
 		}
@@ -32,8 +32,8 @@ public class GUIHANDLING : UnityEngine.MonoBehaviour{
 					if (!paused) {
 						paused = true;
 						UnityEngine.Time.timeScale = 0;
-						clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(RL, new UnityEngine.Vector3(0.03f, 0.3f, 0), transform.rotation);
-						clone1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(MM, new UnityEngine.Vector3(0.6f, 0.3f, 0), transform.rotation);
+						clone = UnityEngine.Object.Instantiate(RL, new UnityEngine.Vector3(0.03f, 0.3f, 0), transform.rotation);
+						clone1 = UnityEngine.Object.Instantiate(MM, new UnityEngine.Vector3(0.6f, 0.3f, 0), transform.rotation);
 					}
 					else {
 						paused = false;

@@ -27,9 +27,9 @@ public class ONGUI : UnityEngine.MonoBehaviour{
 		UnityEngine.Object.Instantiate(PauseMenuLeft, new UnityEngine.Vector3(0.03f, 0.3f, 0), transform.rotation);
 		// Three grey stars go up first. The rating coroutines then swap them for yellow ones in
 		// order: left, right, centre.
-		CenterStar = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bstar, new UnityEngine.Vector3(0.550f, 0.900f, 1), transform.rotation);
-		LeftStar = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bstar, new UnityEngine.Vector3(0.4f, 0.8f, 1), transform.rotation);
-		RightStar = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bstar, new UnityEngine.Vector3(0.7f, 0.8f, 1), transform.rotation);
+		CenterStar = UnityEngine.Object.Instantiate(bstar, new UnityEngine.Vector3(0.550f, 0.900f, 1), transform.rotation);
+		LeftStar = UnityEngine.Object.Instantiate(bstar, new UnityEngine.Vector3(0.4f, 0.8f, 1), transform.rotation);
+		RightStar = UnityEngine.Object.Instantiate(bstar, new UnityEngine.Vector3(0.7f, 0.8f, 1), transform.rotation);
 		// Each level sets a one-star maximum, a two-star range up to its three-star minimum, and
 		// that minimum, as PlayerCollisions rates it. On levels not listed, all stars stay grey.
 		if (UnityEngine.Application.loadedLevel == 3) {

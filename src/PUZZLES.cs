@@ -105,7 +105,7 @@ public class PUZZLES : MonoBehaviour
 				// this out for the rest of the level.
 				if (b2 && !b1 && !b3 && b4)
 				{
-					((ImenseForce)brick.GetComponent(typeof(ImenseForce))).ConditionsMet();
+					brick.GetComponent<ImenseForce>().ConditionsMet();
 				}
 			}
 		}
@@ -137,7 +137,7 @@ public class PUZZLES : MonoBehaviour
 				// matters: baton1 at step 2 and baton2 at step 1 here.
 				if (b1pos == 2 && b2pos == 1)
 				{
-					((ImenseForce)brick.GetComponent(typeof(ImenseForce))).ConditionsMet();
+					brick.GetComponent<ImenseForce>().ConditionsMet();
 				}
 			}
 			else if (other.gameObject.name == "baton2" && !(Delay > 0f) && b2pos >= 0 && !b2green)
@@ -149,7 +149,7 @@ public class PUZZLES : MonoBehaviour
 				Delay = 2f;
 				if (b1pos == 1 && b2pos == 2)
 				{
-					((ImenseForce)brick.GetComponent(typeof(ImenseForce))).ConditionsMet();
+					brick.GetComponent<ImenseForce>().ConditionsMet();
 				}
 			}
 		}
@@ -203,7 +203,7 @@ public class PUZZLES : MonoBehaviour
 				Delay = 2f;
 				if (b1pos == 1 && b2pos == 2)
 				{
-					((ImenseForce)brick.GetComponent(typeof(ImenseForce))).ConditionsMet();
+					brick.GetComponent<ImenseForce>().ConditionsMet();
 				}
 			}
 			else if (other.gameObject.name == "baton2" && !(Delay > 0f) && b2pos >= 0 && !b2green)
@@ -253,7 +253,7 @@ public class PUZZLES : MonoBehaviour
 				int t = objects.Length;
 				for (i = 0; i < t; i++)
 				{
-					((laserPatrol)objects[i].GetComponent(typeof(laserPatrol))).ChangeDirection();
+					objects[i].GetComponent<laserPatrol>().ChangeDirection();
 				}
 			}
 		}

@@ -21,8 +21,8 @@ public class nonMoveSS : MonoBehaviour
 	
 	public void Start()
 	{
-		thisTransform = (Transform) GetComponent(typeof(Transform));
-		character = (CharacterController) GetComponent(typeof(CharacterController));
+		thisTransform = GetComponent<Transform>();
+		character = GetComponent<CharacterController>();
 		
 		GameObject respawnPoint = GameObject.Find("PlayerSpawn");
 		if (respawnPoint) {

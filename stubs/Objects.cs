@@ -74,8 +74,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
-		public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
+		public T GetComponent<T>() where T : Component => (T)components.FirstOrDefault(c => !c.destroyed && c is T);
 		internal IEnumerable<T> GetComponentsInChildren<T>() where T : Component =>
 			components.OfType<T>().Concat(transform.children.SelectMany(t => t.gameObject.GetComponentsInChildren<T>()));
 
@@ -127,7 +126,6 @@ namespace UnityEngine
 		public new string name { get => owner.name; set => owner.name = value; }
 		public string tag { get => owner.tag; set => owner.tag = value; }
 		public T GetComponent<T>() where T : Component => owner.GetComponent<T>();
-		public Component GetComponent(Type type) => owner.GetComponent(type);
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public Collider collider => GetComponent<Collider>();
 		public Animation animation => GetComponent<Animation>();
