@@ -56,7 +56,6 @@ public class Chase : UnityEngine.MonoBehaviour{
 	}
 	public virtual bool IsNearWall() {
 		UnityEngine.RaycastHit hit;
-		hit = new UnityEngine.RaycastHit();
 		UnityEngine.Vector3 forward = transform.TransformDirection(UnityEngine.Vector3.forward);
 		UnityEngine.Debug.DrawRay(transform.position, forward * 50, UnityEngine.Color.green);
 		// A hit within 5 units counts unless it is the player.
@@ -64,7 +63,6 @@ public class Chase : UnityEngine.MonoBehaviour{
 	}
 	public virtual bool IsCloseToWall() {
 		UnityEngine.RaycastHit hit;
-		hit = new UnityEngine.RaycastHit();
 		UnityEngine.Vector3 forward = transform.TransformDirection(UnityEngine.Vector3.forward);
 		// This reaches 6.5 units, further than IsNearWall's 5, so the jump animation starts before
 		// the upward push.
@@ -178,7 +176,6 @@ public class Chase : UnityEngine.MonoBehaviour{
 		player.y = transform.position.y;
 		float dist = UnityEngine.Vector3.Distance(player, zip.transform.position);
 		UnityEngine.Quaternion targetRotation = UnityEngine.Quaternion.LookRotation(player - zip.transform.position);
-		UnityEngine.Vector3 playerPos = (player - zip.transform.position);
 		zip.transform.rotation = UnityEngine.Quaternion.Slerp(zip.transform.rotation, targetRotation, UnityEngine.Time.deltaTime * 6);
 		// Sideways speed is 4 × distance per second, so the lunge slows as zip closes in.
 		zip.transform.Translate(UnityEngine.Vector3.left * UnityEngine.Time.deltaTime * dist * 4);

@@ -13,8 +13,7 @@ public class LightUp : UnityEngine.MonoBehaviour{
 	}
 	public virtual void Start() {
 		// Both paths must exist at Start; a failed Find leaves a null here.
-		UnityEngine.GameObject cc = UnityEngine.GameObject.Find("candle/Cylinder");
-		candle = cc.transform;
+		candle = UnityEngine.GameObject.Find("candle/Cylinder").transform;
 		spider = UnityEngine.GameObject.Find("spider/spidy");
 	}
 	public virtual void Update() {

@@ -8,63 +8,63 @@ using UnityEngine;
 [System.Serializable]
 public class PUZZLES : MonoBehaviour
 {
-	public bool b1 = default(bool);
+	public bool b1;
 
-	public bool b2 = default(bool);
+	public bool b2;
 
-	public bool b3 = default(bool);
+	public bool b3;
 
-	public bool b4 = default(bool);
+	public bool b4;
 
-	public bool b1green = default(bool);
+	public bool b1green;
 
-	public bool b2green = default(bool);
+	public bool b2green;
 
-	public GameObject brick = default(GameObject);
+	public GameObject brick;
 
-	public float Delay = default(float);
+	public float Delay;
 
 	public int b1pos = 3;
 
 	public int b2pos = 3;
 
-	public Vector3 originalpos = default(Vector3);
+	public Vector3 originalpos;
 
-	public GameObject baton1 = default(GameObject);
+	public GameObject baton1;
 
-	public GameObject baton2 = default(GameObject);
+	public GameObject baton2;
 
-	public GameObject baton3 = default(GameObject);
+	public GameObject baton3;
 
-	public GameObject BTbutton1 = default(GameObject);
+	public GameObject BTbutton1;
 
-	public GameObject BTbutton2 = default(GameObject);
+	public GameObject BTbutton2;
 
-	public GameObject BTbutton3 = default(GameObject);
+	public GameObject BTbutton3;
 
-	public Light Spotlight1 = default(Light);
+	public Light Spotlight1;
 
-	public Light Spotlight2 = default(Light);
+	public Light Spotlight2;
 
-	public Light Spotlight3 = default(Light);
+	public Light Spotlight3;
 
-	public Transform Cage = default(Transform);
+	public Transform Cage;
 
-	public GameObject OCage = default(GameObject);
+	public GameObject OCage;
 
-	public GameObject SJump = default(GameObject);
+	public GameObject SJump;
 
-	public GameObject SJumpN = default(GameObject);
+	public GameObject SJumpN;
 
-	public GameObject clone = default(GameObject);
+	public GameObject clone;
 
-	public GameObject closet = default(GameObject);
+	public GameObject closet;
 
 	public int b3pos = 3;
 
-	public Transform balansoar = default(Transform);
+	public Transform balansoar;
 
-	public bool b3green = default(bool);
+	public bool b3green;
 
 	public virtual void Start()
 	{
@@ -74,7 +74,6 @@ public class PUZZLES : MonoBehaviour
 			Spotlight2.intensity = 0f;
 			Spotlight3.intensity = 0f;
 		}
-		return;
 	}
 
 	/// <summary>
@@ -249,15 +248,12 @@ public class PUZZLES : MonoBehaviour
 			{
 				// Each press of a button reverses every laser patroller tagged laserT at once.
 				GameObject[] objects = GameObject.FindGameObjectsWithTag("laserT");
-				int i = default(int);
-				int t = objects.Length;
-				for (i = 0; i < t; i++)
+				for (int i = 0; i < objects.Length; i++)
 				{
 					objects[i].GetComponent<laserPatrol>().ChangeDirection();
 				}
 			}
 		}
-		return;
 	}
 
 	public virtual void OnTriggerExit(Collider other)
@@ -276,7 +272,6 @@ public class PUZZLES : MonoBehaviour
 		{
 			other.gameObject.renderer.material.color = Color.red;
 		}
-		return;
 	}
 
 	/// <summary>
@@ -297,7 +292,6 @@ public class PUZZLES : MonoBehaviour
 				closet.rigidbody.AddForce(new Vector3(-closet.rigidbody.velocity.x, 0f, 0f), ForceMode.VelocityChange);
 			}
 		}
-		return;
 	}
 
 	public virtual void Update()
@@ -429,7 +423,6 @@ public class PUZZLES : MonoBehaviour
 				closet.transform.position = closetPosition;
 			}
 		}
-		return;
 	}
 
 	/// <summary>

@@ -4,11 +4,11 @@ using UnityEngine;
 [System.Serializable]
 public class Player : MonoBehaviour
 {
-	public Joystick jumpTouchPad = default(Joystick);
+	public Joystick jumpTouchPad;
 
-	public Joystick waitTouchPad = default(Joystick);
+	public Joystick waitTouchPad;
 
-	private CharacterController character = default(CharacterController);
+	private CharacterController character;
 
 	public float speed = 7f;
 
@@ -20,11 +20,11 @@ public class Player : MonoBehaviour
 
 	public float jumpHeight = 4.5f;
 
-	public float distToWall = default(float);
+	public float distToWall;
 
-	private bool grounded = default(bool);
+	private bool grounded;
 
-	public float distToGround = default(float);
+	public float distToGround;
 
 	/// <summary>
 	/// Gravity is applied by hand in FixedUpdate so the gravity field controls fall speed and jump
@@ -34,7 +34,6 @@ public class Player : MonoBehaviour
 	{
 		rigidbody.freezeRotation = true;
 		rigidbody.useGravity = false;
-		return;
 	}
 
 	public virtual void Start()
@@ -42,7 +41,6 @@ public class Player : MonoBehaviour
 		// Half extents of the collider: rays of this length plus 0.1 just reach below the feet.
 		distToGround = collider.bounds.extents.y;
 		distToWall = collider.bounds.extents.x;
-		return;
 	}
 
 	public virtual void OnEndGame()
@@ -50,7 +48,6 @@ public class Player : MonoBehaviour
 		jumpTouchPad.Disable();
 		waitTouchPad.Disable();
 		enabled = false;
-		return;
 	}
 
 	/// <summary>
@@ -96,17 +93,15 @@ public class Player : MonoBehaviour
 		}
 		move *= currentSpeed;
 		Vector3 velocity = rigidbody.velocity;
-		Joystick jumpPad;
 		if (IsGrounded())
 		{
-			jumpPad = jumpTouchPad;
 			// Stop and jump are read only on the ground, so the run cannot be halted or a jump
 			// started mid-air.
 			if (waitTouchPad.IsFingerDown() || Input.GetButton("Fire1"))
 			{
 				move = Vector3.zero;
 			}
-			if (canJump && (jumpPad.IsFingerDown() || Input.GetButton("Jump")))
+			if (canJump && (jumpTouchPad.IsFingerDown() || Input.GetButton("Jump")))
 			{
 				rigidbody.velocity = new Vector3(velocity.x, CalculateJumpVerticalSpeed(), 0f);
 			}
@@ -114,11 +109,10 @@ public class Player : MonoBehaviour
 		// Only x is steered, clamped to plus or minus maxVelocityChange per step; y is left to the
 		// jump and gravity.
 		Vector3 velocityChange = move - velocity;
-		velocityChange.x = Mathf.Clamp(velocityChange.x, 0f - maxVelocityChange, maxVelocityChange);
+		velocityChange.x = Mathf.Clamp(velocityChange.x, -maxVelocityChange, maxVelocityChange);
 		velocityChange.y = 0f;
 		rigidbody.AddForce(velocityChange, ForceMode.VelocityChange);
-		rigidbody.AddForce(new Vector3(0f, (0f - gravity) * rigidbody.mass, 0f));
-		return;
+		rigidbody.AddForce(new Vector3(0f, -gravity * rigidbody.mass, 0f));
 	}
 
 	/// <summary>

@@ -483,17 +483,15 @@ public void Update () {
 			
 	if(transform.position.z>15){
 	rigidbody.constraints=RigidbodyConstraints.FreezePositionZ| RigidbodyConstraints.FreezeRotation;
-	var bsp=15;
 	var pos = rigidbody.position;
-	pos.z = bsp;
+	pos.z = 15;
 	rigidbody.position = pos;
 	}
 		  
 	if(transform.position.z<-15)
 	{rigidbody.constraints=RigidbodyConstraints.FreezePositionZ| RigidbodyConstraints.FreezeRotation;
-	var sp=-15;
 	var pos1 = rigidbody.position;
-	pos1.z = sp;
+	pos1.z = -15;
 	rigidbody.position = pos1;}
 	
 		}

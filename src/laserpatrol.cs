@@ -48,11 +48,10 @@ private string newaxis;
     	if(pos <= OriginalPos.x- PatrolRange) 
         	moveWay = true;
   		
-  		 var newpos = pos;
         // transform.position is a copy, so only the patrolled coordinate is changed and the whole
         // vector is written back.
         var temp = transform.position;
-        temp.x = newpos;
+        temp.x = pos;
 
         transform.position = temp;
      
@@ -69,9 +68,8 @@ private string newaxis;
     	if(pos <= OriginalPos.y- PatrolRange) 
         	moveWay = true;
   		
-  		 var newpos1 = pos;
         var temp1 = transform.position;
-        temp1.y = newpos1;
+        temp1.y = pos;
 
         transform.position = temp1;
      
@@ -88,9 +86,8 @@ private string newaxis;
     	if(pos <= OriginalPos.z- PatrolRange) 
         	moveWay = true;
   		
-  		 var newpos2 = pos;
         var temp2 = transform.position;
-        temp2.z = newpos2;
+        temp2.z = pos;
 
         transform.position = temp2;
      

@@ -64,8 +64,6 @@ public class nonMoveSS : MonoBehaviour
 			var jump =false;
 			
 			
-			Joystick jumpTouchPad = this.jumpTouchPad;
-			
 			//Detect if we are allowed to jump this is for touch interface
 			if(!jumpTouchPad.IsFingerDown()) canJump=true;
 			

@@ -35,7 +35,7 @@ public GameObject fullversion;
 		     {
 		       // Needs a camera tagged MainCamera; Camera.main finds it by that tag.
 		       Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch(0).position);
-		       RaycastHit hit = new RaycastHit();
+		       RaycastHit hit;
 		       if (Physics.Raycast(ray, out hit)) {
 		            Debug.Log(" You just hit " + hit.collider.gameObject.name);
 		            
@@ -235,9 +235,8 @@ public GameObject fullversion;
 				else
 				yield return new WaitForSeconds(0.2f);
 
-		float a = transform.position.y + i;
 		Vector3 tm = transform.position;
-		tm.y = a;
+		tm.y = transform.position.y + i;
 		transform.position = tm;
 		camMove = false;
 	}
