@@ -49,10 +49,10 @@ public class Chase : UnityEngine.MonoBehaviour{
 	public virtual bool IsGrounded() {
 		// Three rays point down from the left edge, the centre and the right edge, and a hit on
 		// any of them counts. With extents.y of 2, each ray reaches 1.5 below the centre.
-		bool rayCastMiddle = UnityEngine.Physics.Raycast(new UnityEngine.Vector3(transform.position.x - distToWall, transform.position.y, transform.position.z), -UnityEngine.Vector3.up, distToGround - .5f);
-		bool rayCastMiddle2 = UnityEngine.Physics.Raycast(transform.position, -UnityEngine.Vector3.up, distToGround - .5f);
-		bool rayCastMiddle3 = UnityEngine.Physics.Raycast(new UnityEngine.Vector3(transform.position.x + distToWall, transform.position.y, transform.position.z), -UnityEngine.Vector3.up, distToGround - .5f);
-		return rayCastMiddle || rayCastMiddle2 || rayCastMiddle3;
+		bool leftHit = UnityEngine.Physics.Raycast(new UnityEngine.Vector3(transform.position.x - distToWall, transform.position.y, transform.position.z), -UnityEngine.Vector3.up, distToGround - .5f);
+		bool centerHit = UnityEngine.Physics.Raycast(transform.position, -UnityEngine.Vector3.up, distToGround - .5f);
+		bool rightHit = UnityEngine.Physics.Raycast(new UnityEngine.Vector3(transform.position.x + distToWall, transform.position.y, transform.position.z), -UnityEngine.Vector3.up, distToGround - .5f);
+		return leftHit || centerHit || rightHit;
 	}
 	public virtual bool IsNearWall() {
 		UnityEngine.RaycastHit hit;

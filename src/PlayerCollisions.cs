@@ -75,24 +75,24 @@ public void Start(){
 		if (PlayerPrefs.HasKey("Tie"))
 		{
 			life=4;
-			GameObject tiea = (GameObject)Instantiate(TiePrefab, Vector3.zero, Quaternion.identity);
-			tiea.transform.parent = transform.Find("zip/sk/head").transform;
-			tiea.transform.localPosition = new Vector3(0.1666243f, -0.2542398f, -0.1461833f);
-			tiea.transform.localRotation = Quaternion.Euler(0.00004577637f, 137.9518f, 0.00004577637f);
+			GameObject tie = (GameObject)Instantiate(TiePrefab, Vector3.zero, Quaternion.identity);
+			tie.transform.parent = transform.Find("zip/sk/head").transform;
+			tie.transform.localPosition = new Vector3(0.1666243f, -0.2542398f, -0.1461833f);
+			tie.transform.localRotation = Quaternion.Euler(0.00004577637f, 137.9518f, 0.00004577637f);
 		}
 		if (PlayerPrefs.HasKey("Hat"))
 		{
-			GameObject hata = (GameObject)Instantiate(HatPrefab, Vector3.zero, Quaternion.identity);
-			hata.transform.parent = transform.Find("zip/sk/head").transform;
-			hata.transform.localPosition = new Vector3(0.03222261f, 0.525022f, -0.07779518f);
-			hata.transform.localRotation = Quaternion.Euler(-76.85168f, -160.6345f, -121.8824f);
+			GameObject hat = (GameObject)Instantiate(HatPrefab, Vector3.zero, Quaternion.identity);
+			hat.transform.parent = transform.Find("zip/sk/head").transform;
+			hat.transform.localPosition = new Vector3(0.03222261f, 0.525022f, -0.07779518f);
+			hat.transform.localRotation = Quaternion.Euler(-76.85168f, -160.6345f, -121.8824f);
 		}
 		if (PlayerPrefs.HasKey("Cigar"))
 		{
-			GameObject cigara = (GameObject)Instantiate(CigarPrefab, Vector3.zero, Quaternion.identity);
-			cigara.transform.parent = transform.Find("zip/sk/head/mouth/mouth_End").transform;
-			cigara.transform.localPosition = new Vector3(-0.2851209f, 0.1155823f, -0.1136549f);
-			cigara.transform.localRotation = Quaternion.Euler(311.5185f, 42.21885f, 248.5227f);
+			GameObject cigar = (GameObject)Instantiate(CigarPrefab, Vector3.zero, Quaternion.identity);
+			cigar.transform.parent = transform.Find("zip/sk/head/mouth/mouth_End").transform;
+			cigar.transform.localPosition = new Vector3(-0.2851209f, 0.1155823f, -0.1136549f);
+			cigar.transform.localRotation = Quaternion.Euler(311.5185f, 42.21885f, 248.5227f);
 		}
 	
 	}
@@ -501,11 +501,11 @@ public void Update () {
          // to its rest pose every frame.
          if (eat) {
 
-	Vector3 target1 = target.transform.position;
-      target1.y= target1.y-1.8f;
-      var dist = Vector3.Distance (target1, zip.transform.position);
-     var rot = Quaternion.LookRotation (target1 - zip.transform.position);
-       Vector3 dir = target1-zip.transform.position;
+	Vector3 bitePoint = target.transform.position;
+      bitePoint.y= bitePoint.y-1.8f;
+      var dist = Vector3.Distance (bitePoint, zip.transform.position);
+     var rot = Quaternion.LookRotation (bitePoint - zip.transform.position);
+       Vector3 dir = bitePoint-zip.transform.position;
    zip.transform.rotation = Quaternion.Slerp(zip.transform.rotation, rot, Time.deltaTime * 6);
    zip.transform.position +=dir*Time.deltaTime*dist;
 

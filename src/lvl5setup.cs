@@ -8,10 +8,10 @@ public class lvl5setup : MonoBehaviour
 	 public void Start () {
  // Needs a PlayerCollisions on the same object. This level runs leftward: the hero is flipped and
  // the saved reset rotation gets y = -90.
- PlayerCollisions first = GetComponent<PlayerCollisions>();
-    first.moveleft = true;
+ PlayerCollisions collisions = GetComponent<PlayerCollisions>();
+    collisions.moveleft = true;
     transform.localRotation = Quaternion.FromToRotation(Vector3.left, Vector3.right);
-    first.myOriginalRotation.y = -90;
+    collisions.myOriginalRotation.y = -90;
 	 }
 	 public void Update () {
 	 	// Leaving z -15..58 pulls the hero back inside, to 57.5 at the far edge. It also freezes z

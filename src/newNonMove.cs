@@ -49,10 +49,10 @@ public bool wait = false;
     /// within 0.1 past the collider's bottom.
     /// </summary>
     public bool IsGrounded () {
-     bool test = Physics.Raycast(new Vector3(transform.position.x - distToWall ,transform.position.y, transform.position.z), -Vector3.up, distToGround + 0.1f);
-     bool test1 = Physics.Raycast(transform.position, -Vector3.up, distToGround + 0.1f); 
-     bool test2 = Physics.Raycast(new Vector3(transform.position.x + distToWall,transform.position.y, transform.position.z), -Vector3.up, distToGround + 0.1f); 
-            return test || test1 || test2;  
+     bool leftHit = Physics.Raycast(new Vector3(transform.position.x - distToWall ,transform.position.y, transform.position.z), -Vector3.up, distToGround + 0.1f);
+     bool centerHit = Physics.Raycast(transform.position, -Vector3.up, distToGround + 0.1f); 
+     bool rightHit = Physics.Raycast(new Vector3(transform.position.x + distToWall,transform.position.y, transform.position.z), -Vector3.up, distToGround + 0.1f); 
+            return leftHit || centerHit || rightHit;  
      
      }
     /// <summary>
@@ -100,11 +100,11 @@ public bool wait = false;
         targetVelocity = transform.TransformDirection(targetVelocity);
         // The hero runs along local +x at speed plus the current sprint bonus; a wall ahead zeroes
         // this.
-        var z_ = speed +  GetComponent<PlayerCollisions>().getsprint();
+        var targetSpeed = speed +  GetComponent<PlayerCollisions>().getsprint();
         if(IsNearWall())  {
-        	z_ = 0;
+        	targetSpeed = 0;
     	}
-    	targetVelocity *= z_;
+    	targetVelocity *= targetSpeed;
         
  
         // Apply a force that attempts to reach our target velocity

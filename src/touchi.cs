@@ -224,10 +224,10 @@ public GameObject fullversion;
 
 
 	/// <summary>
-	/// Moves the camera by i units along y after a delay, e.g. 115 up or -115 down. The delay is
-	/// 0.2 s in scene 14 and 0.6 s elsewhere.
+	/// Moves the camera by distance units along y after a delay, e.g. 115 up or -115 down. The
+	/// delay is 0.2 s in scene 14 and 0.6 s elsewhere.
 	/// </summary>
-	public IEnumerator MoveCameraUp(int i){
+	public IEnumerator MoveCameraUp(int distance){
 
 		camMove = true;
 				if (Application.loadedLevel != 14)
@@ -235,9 +235,9 @@ public GameObject fullversion;
 				else
 				yield return new WaitForSeconds(0.2f);
 
-		Vector3 tm = transform.position;
-		tm.y = transform.position.y + i;
-		transform.position = tm;
+		Vector3 cameraPosition = transform.position;
+		cameraPosition.y = transform.position.y + distance;
+		transform.position = cameraPosition;
 		camMove = false;
 	}
 
@@ -245,10 +245,10 @@ public GameObject fullversion;
 	/// Application.LoadLevel takes effect at the end of the frame, so the flag reset after it still
 	/// runs.
 	/// </summary>
-	public IEnumerator loads(int i){
+	public IEnumerator loads(int level){
 		loadingL=true;
 		yield return new WaitForSeconds(0.5f);
-		Application.LoadLevel(i);
+		Application.LoadLevel(level);
 		loadingL=false;
 	}
 
